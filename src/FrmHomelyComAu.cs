@@ -7,12 +7,72 @@ using System.Linq;
 using System.Threading;
 using System.Timers;
 using System.Windows.Forms;
+using WebView2.DevTools.Dom;
 using Timer = System.Windows.Forms.Timer;
 
 namespace Obsalin
 {
     public partial class FrmHomelyComAu : FrmWithCallBack
     {
+        private int waitingSeconds;
+
+        public FrmHomelyComAu(AppSession session) : base(session)
+        {
+            InitializeComponent();
+            ToolName = Text;
+        }
+
+        private async void FrmHomelyComAu_Load(object sender, EventArgs e)
+        {
+            await Browser.WebView.EnsureCoreWebView2Async();
+            Driver = await Browser.WebView.CoreWebView2.CreateDevToolsContextAsync();
+            InitFilterUrl();
+            InitStatesButton();
+        }
+
+        private void BtnProses_Click(object sender, EventArgs e)
+        {
+            if (Session.IsProcessing)
+            {
+                StopScrape();
+            }
+            else
+            {
+                Session.LastProcess = "RUNNING";
+                InitStatesButton();
+            }
+        }
+
+        private void GetDetail()
+        {
+            ScrapeOperation6th();
+        }
+
+        private void StopScrape()
+        {
+            AfterProcess();
+        }
+
+        private void ShowWaiting(int seconds)
+        {
+            waitingSeconds = seconds;
+            Waiting.Text = seconds.ToString();
+            Waiting.Visible = true;
+            TimerWaiting.Start();
+        }
+
+        private void TimerWaiting_Tick(object sender, EventArgs e)
+        {
+            waitingSeconds--;
+            Waiting.Text = waitingSeconds.ToString();
+            if (waitingSeconds <= 0) StopWaiting();
+        }
+
+        private void timerSaveSetting_Tick(object sender, EventArgs e)
+        {
+            SaveSession(false);
+        }
+
         private void InitStatesButton()
         {
             BtnContinue.Visible = false;

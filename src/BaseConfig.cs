@@ -1,0 +1,7 @@
+namespace Obsalin
+{
+    public static class BaseConfig<T> where T : new()
+    {
+        public static T Current { get; } = new T();
+    }
+}
