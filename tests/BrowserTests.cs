@@ -14,26 +14,26 @@ public class BrowserTests
     }
 
     [Fact]
-    public async Task FilteredUrlGetsNoPageAndOthersLoad()
+    public void FilteredUrlGetsNoPageAndOthersLoad() => Ui.Run(async () =>
     {
         var (browser, driver) = await Open();
         browser.InitFilterUrl(new[] { "*/nothing.html", "*second*" }, CoreWebView2WebResourceContext.All);
 
-        await browser.NavigateAndWaitAsync(Pages.Url("second.html"), 5000);
+        await browser.NavigateAndWaitAsync(Ui.Url("second.html"), 5000);
         Assert.Null(await driver.FindElementsSafe("//h1", false));
 
-        await browser.NavigateAndWaitAsync(Pages.Url("first.html"), 5000);
+        await browser.NavigateAndWaitAsync(Ui.Url("first.html"), 5000);
         Assert.NotNull(await driver.FindElementsSafe("//h1", false));
-    }
+    });
 
     [Fact]
-    public async Task FindElementsSafeGivesNullForAFailingOrEmptyXPath()
+    public void FindElementsSafeGivesNullForAFailingOrEmptyXPath() => Ui.Run(async () =>
     {
         var (browser, driver) = await Open();
-        await browser.NavigateAndWaitAsync(Pages.Url("first.html"), 5000);
+        await browser.NavigateAndWaitAsync(Ui.Url("first.html"), 5000);
 
         Assert.Null(await driver.FindElementsSafe("//h1[", false));
         Assert.Null(await driver.FindElementsSafe("//h2", false));
         Assert.Single(await driver.FindElementsSafe("//h1", false));
-    }
+    });
 }
