@@ -1,7 +1,6 @@
 using Newtonsoft.Json;
 using Sunny.UI;
 using System;
-using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Windows.Forms;
@@ -19,7 +18,6 @@ namespace Obsalin
 
         public AppSession Session { get; }
         public ScrapeResult Result { get; }
-        public List<Log> Logs { get; }
         public WebView2DevToolsContext Driver { get; protected set; }
         public int ToolId { get; protected set; }
         public string ToolName { get; protected set; }
@@ -30,19 +28,18 @@ namespace Obsalin
         {
             Session = session;
             Result = new ScrapeResult(session.Results);
-            Logs = session.Logs;
         }
 
         public void AddLog(string message, string type, bool show)
         {
             var log = new Log { Date = DateTime.Now, Type = type, Message = message };
-            Logs.Add(log);
+            Session.Logs.Add(log);
             if (show) LogList.Items.Add($"{log.Date:HH:mm:ss} [{log.Type}] {log.Message}");
         }
 
         public void SaveSession(bool force)
         {
-            Session.SetData(Result.Datas, Logs);
+            Session.SetData(Result.Datas, Session.Logs);
             File.WriteAllText(SessionPath, JsonConvert.SerializeObject(Session, Formatting.Indented));
         }
     }

@@ -38,13 +38,12 @@ namespace Microsoft.Web.WebView2.Core
     public class CoreWebView2WebResourceResponse
     {
         public Stream Content { get; set; }
-        public int StatusCode { get; set; }
     }
 
     public class CoreWebView2Environment
     {
         public CoreWebView2WebResourceResponse CreateWebResourceResponse(Stream content, int statusCode, string reasonPhrase, string headers)
-            => new CoreWebView2WebResourceResponse { Content = content, StatusCode = statusCode };
+            => new CoreWebView2WebResourceResponse { Content = content };
     }
 
     public class CoreWebView2
