@@ -75,6 +75,7 @@ namespace Obsalin
                 if (containers == null)
                 {
                     AddLog("", "", true);
+                    StopScrape();
                     return false;
                 }
 
@@ -216,7 +217,7 @@ namespace Obsalin
                     }
                     else
                     {
-                        lead.ExtId = "Scrape_Set_ExtID_Manually";
+                        lead.ExtId = lead.Url;
                     }
                 }
 
@@ -252,7 +253,7 @@ namespace Obsalin
                         result_listBindingSource.Add(tabRes);
                     }));
 
-                    Session.LastUpdate = System.DateTime.Now;
+                    Session.LastUpdate = System.DateTime.UtcNow;
                     SaveSession(false);
 
                     FrmMenu.TxtTwoFA_Scrape(Account, Result.Datas.Count.ToString());
@@ -280,6 +281,7 @@ namespace Obsalin
                 Invoke(new Action(() =>
                 {
                     Progres.Maximum = Session.Targets.Count;
+                    Progres.Value = 0;
                 }));
                 step = 2;
                 foreach (var c in Session.Targets.ToList())
@@ -297,7 +299,7 @@ namespace Obsalin
                 StopScrape();
                 timerSaveSetting.Enabled = false;
                 Session.LastProcess = "";
-                Session.LastUpdate = System.DateTime.Now;
+                Session.LastUpdate = System.DateTime.UtcNow;
                 SaveSession(false);
 
                 step = 21;
@@ -309,7 +311,7 @@ namespace Obsalin
                 }
 
                 step = 22;
-                Browser.WebView.CoreWebView2.Navigate(urlj);
+                if (!urlj.IsNullOrEmpty()) Browser.WebView.CoreWebView2.Navigate(urlj);
                 string msg = BaseConfig<CT>.Current.Completed.Replace(@"მწნ", ToolName);
 
                 AddLog(msg, Module1.SERT("₣₄₌₅", 354754794), true);

@@ -21,21 +21,26 @@ public class FormTests
         using (var form = new FrmHomelyComAu(session))
         {
             form.Show();
-            Ui.PumpUntil(() => session.Logs.Count >= 2);
-
             var button = Field<Button>(form, "BtnProses");
             Assert.Equal("Stop", button.Text);
             Assert.False(Field<ComboBox>(form, "Category").Enabled);
             Assert.Equal(2, Field<ProgressBar>(form, "Progres").Maximum);
+
+            // The hidden container selector finds nothing on the first page, so the run ends and saves.
+            Ui.PumpUntil(() => session.Logs.Count >= 2);
             Assert.Equal(Ui.Url("first.html"), Field<BrowserControl>(form, "Browser").WebView.CoreWebView2.Source);
             Assert.Equal(2, session.Targets.Count);
-
-            button.PerformClick();
             Assert.Equal("Start", button.Text);
             Assert.True(Field<ComboBox>(form, "Category").Enabled);
             Assert.False(Field<Button>(form, "BtnExportToExcel").Visible);
             var saved = JsonConvert.DeserializeObject<AppSession>(File.ReadAllText(FrmWithCallBack.SessionPath));
+            Assert.False(saved.IsProcessing);
             Assert.Equal(2, saved.Logs.Count);
+
+            button.PerformClick();
+            Assert.Equal("Stop", button.Text);
+            button.PerformClick();
+            Assert.Equal("Start", button.Text);
         }
         return Task.CompletedTask;
     });
