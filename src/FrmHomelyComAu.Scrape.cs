@@ -14,11 +14,11 @@ namespace Obsalin
 {
     public partial class FrmHomelyComAu : FrmWithCallBack
     {
-        public async void ScrapeOperation6th()
+        public async void ScrapeDetails()
         {
             int step = 0;
             Session.LastProcess = "";
-            string urlj = string.Empty;
+            string lastUrl = string.Empty;
             int counter = 0;
             int total = 0;
 
@@ -29,7 +29,7 @@ namespace Obsalin
                 step = 3;
                 var lead = Mapster.TypeAdapter.Adapt<Lead>(target);
                 counter++;
-                urlj = lead.Url;
+                lastUrl = lead.Url;
                 AddLog(string.Format(Module1.SERT("ꭠꬫꭦꬻꬳꭠꬪꭦꬴꭠꬩꭦꬲꬻꬡꬻꭠꬨꭦ", 622963483), BaseConfig<CT>.Current.GetDetail, counter, total, lead.Url), Module1.SERT("\uE150\uE177\uE17F\uE176", 1847320857), true);
                 await Browser.NavigateAndWaitAsync(lead.Url, 30000);
                 if (!Session.IsProcessing) return false;
@@ -304,14 +304,14 @@ namespace Obsalin
 
                 step = 21;
                 int waitInterval = 10000;
-                for (int _totalTask = 0; _totalTask < waitInterval / 100; _totalTask++)
+                for (int attempt = 0; attempt < waitInterval / 100; attempt++)
                 {
                     if (Result.Datas.Where(x => x.Progres < 2).Count() == 0) break;
                     await Task.Delay(100);
                 }
 
                 step = 22;
-                if (!urlj.IsNullOrEmpty()) Browser.WebView.CoreWebView2.Navigate(urlj);
+                if (!lastUrl.IsNullOrEmpty()) Browser.WebView.CoreWebView2.Navigate(lastUrl);
                 string msg = BaseConfig<CT>.Current.Completed.Replace(@"მწნ", ToolName);
 
                 AddLog(msg, Module1.SERT("₣₄₌₅", 354754794), true);

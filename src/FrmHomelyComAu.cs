@@ -45,7 +45,7 @@ namespace Obsalin
 
         private void GetDetail()
         {
-            ScrapeOperation6th();
+            ScrapeDetails();
         }
 
         private void StopScrape()
