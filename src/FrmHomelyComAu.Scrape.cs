@@ -27,7 +27,7 @@ namespace Obsalin
             {
                 if (!Session.IsProcessing) return false;
                 step = 3;
-                var lead = Mapster.TypeAdapter.Adapt<Lead>(target);
+                var lead = target.Adapt<Lead>();
                 counter++;
                 lastUrl = lead.Url;
                 AddLog(string.Format(Module1.SERT("ꭠꬫꭦꬻꬳꭠꬪꭦꬴꭠꬩꭦꬲꬻꬡꬻꭠꬨꭦ", 622963483), BaseConfig<CT>.Current.GetDetail, counter, total, lead.Url), Module1.SERT("\uE150\uE177\uE17F\uE176", 1847320857), true);
@@ -83,18 +83,13 @@ namespace Obsalin
                 var divNames = await containers.First().XPathAsync(targetName);
                 if (divNames.Length > 0)
                 {
-                    lead.Name = await divNames.First().EvaluateFunctionAsync<string>(string.Concat(
-                                        "",
-                                        @"function m() {return this.innerText;}"
-                                        ), divNames.First()
-                                    );
+                    lead.Name = await divNames.First().EvaluateFunctionAsync<string>(@"function m() {return this.innerText;}", divNames.First());
                 }
 
                 var divLinks = await containers.First().XPathAsync(targetLink);
                 if (divLinks.Length > 0)
                 {
-                    linkText = await divLinks.First().EvaluateFunctionAsync<string>(string.Concat("", @"\u0066\u0075\u006E\u0063\u0074\u0069\u006F\u006E\u0020\u006D\u0028\u0029\u0020\u007B\u0069\u0066\u0028\u0074\u0068\u0069\u0073\u002E\u0063\u006C\u0061\u0073\u0073\u004E\u0061\u006D\u0065\u002E\u0069\u006E\u0063\u006C\u0075\u0064\u0065\u0073\u0028\u0027\u0066\u006F\u0074\u006F\u006D\u0061\u0072\u006B\u0065\u0074\u0027\u0029\u0029\u0020\u0072\u0065\u0074\u0075\u0072\u006E\u0020\u0074\u0068\u0069\u0073\u002E\u0076\u0061\u006C\u0075\u0065\u003B\u0065\u006C\u0073\u0065\u0020\u0072\u0065\u0074\u0075\u0072\u006E\u0020\u006E\u0075\u006C\u006C\u003B\u007D"), divLinks.First()
-                                            );
+                    linkText = await divLinks.First().EvaluateFunctionAsync<string>(@"\u0066\u0075\u006E\u0063\u0074\u0069\u006F\u006E\u0020\u006D\u0028\u0029\u0020\u007B\u0069\u0066\u0028\u0074\u0068\u0069\u0073\u002E\u0063\u006C\u0061\u0073\u0073\u004E\u0061\u006D\u0065\u002E\u0069\u006E\u0063\u006C\u0075\u0064\u0065\u0073\u0028\u0027\u0066\u006F\u0074\u006F\u006D\u0061\u0072\u006B\u0065\u0074\u0027\u0029\u0029\u0020\u0072\u0065\u0074\u0075\u0072\u006E\u0020\u0074\u0068\u0069\u0073\u002E\u0076\u0061\u006C\u0075\u0065\u003B\u0065\u006C\u0073\u0065\u0020\u0072\u0065\u0074\u0075\u0072\u006E\u0020\u006E\u0075\u006C\u006C\u003B\u007D", divLinks.First());
                     step = 8;
                     if (linkText != null)
                     {
@@ -253,7 +248,7 @@ namespace Obsalin
                         result_listBindingSource.Add(tabRes);
                     }));
 
-                    Session.LastUpdate = System.DateTime.UtcNow;
+                    Session.LastUpdate = DateTime.UtcNow;
                     SaveSession(false);
 
                     FrmMenu.TxtTwoFA_Scrape(Account, Result.Datas.Count.ToString());
@@ -299,7 +294,7 @@ namespace Obsalin
                 StopScrape();
                 timerSaveSetting.Enabled = false;
                 Session.LastProcess = "";
-                Session.LastUpdate = System.DateTime.UtcNow;
+                Session.LastUpdate = DateTime.UtcNow;
                 SaveSession(false);
 
                 step = 21;
