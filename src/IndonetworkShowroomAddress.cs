@@ -10,42 +10,24 @@ namespace Obsalin
     /// </summary>
     public class IndonetworkShowroomAddress
     {
-        // Properties
+        public string Pincode { get; set; }
 
-        [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-        string _pincode;
-        public string Pincode { get => _pincode; set => _pincode = value; }
+        public string addressLine1 { get; set; }
 
-        [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-        string _addressLine1;
-        public string addressLine1 { get => _addressLine1; set => _addressLine1 = value; }
+        public string addressLine2 { get; set; }
 
-        [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-        string _addressLine2;
-        public string addressLine2 { get => _addressLine2; set => _addressLine2 = value; }
+        public string locality { get; set; }
 
-        [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-        string _locality;
-        public string locality { get => _locality; set => _locality = value; }
+        public string city { get; set; }
 
-        [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-        string _city;
-        public string city { get => _city; set => _city = value; }
-
-        [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-        string _state;
-        public string state { get => _state; set => _state = value; }
+        public string state { get; set; }
 
         /// <summary>
         /// Coordinates stay as strings, so whatever text arrives is kept as is, with no number
         /// parsing or culture rules applied.
         /// </summary>
-        [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-        string _latitude;
-        public string latitude { get => _latitude; set => _latitude = value; }
+        public string latitude { get; set; }
 
-        [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-        string _longitude;
-        public string longitude { get => _longitude; set => _longitude = value; }
+        public string longitude { get; set; }
     }
 }

@@ -9,22 +9,12 @@ namespace Obsalin
     /// </summary>
     public class IndonetworkUserImages
     {
-        // Properties
+        public string external_id { get; set; }
 
-        [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-        string _externalId;
-        public string external_id { get => _externalId; set => _externalId = value; }
+        public int height { get; set; }
 
-        [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-        int _height;
-        public int height { get => _height; set => _height = value; }
+        public long id { get; set; }
 
-        [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-        long _id;
-        public long id { get => _id; set => _id = value; }
-
-        [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-        string _url;
-        public string url { get => _url; set => _url = value; }
+        public string url { get; set; }
     }
 }
